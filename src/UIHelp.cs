@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Inherits close-button handling from UIWindow unchanged.
+/// </summary>
+public class UIHelp : UIWindow {
+}
