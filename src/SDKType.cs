@@ -103,3 +103,10 @@ public class yidongmmCall : SDKCall
         
     }
 }
+
+public enum SDKType
+{
+    ydmm,
+    dianxin,
+    liantong
+}

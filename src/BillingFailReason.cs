@@ -1,0 +1,5 @@
+public enum BillingFailReason
+{
+	Null,
+	NoEnoughtMoney
+}

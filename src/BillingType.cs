@@ -1,0 +1,6 @@
+public enum BillingType
+{
+	Null,
+	Success,
+	Fail
+}

@@ -1,0 +1,5 @@
+public enum CharacterSelect
+{
+	Idle,
+	Select
+}

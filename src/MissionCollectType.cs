@@ -1,0 +1,7 @@
+public enum MissionCollectType
+{
+	CollectCoin,
+	RunMetter,
+	PlayTimes,
+	DestoryObs
+}

@@ -1,0 +1,7 @@
+public enum MissionLevelType
+{
+	Easy,
+	Normal,
+	Hard,
+	VeryHard
+}

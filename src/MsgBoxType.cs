@@ -1,0 +1,5 @@
+public enum MsgBoxType
+{
+	Both,
+	Single
+}
