@@ -33,6 +33,7 @@ public class UIGameProWin : MonoBehaviour {
             UIMsgBox MsgBox = GameManager.AddMsgBox();
             MsgBox.SetButtonType(MsgBoxType.Single);
             MsgBox.SetContent("恭喜您获得超级大礼包");
+            MsgBox.DoOkAction = MsgOK;
             GameManager.SetProVersion();
             // The panel is hidden only on success, so a failed purchase can be tried again.
             gameObject.SetActive(false);

@@ -58,7 +58,7 @@ public class AndroidBilling
 
     static void Reply(string objectName, string method, string message) => Engine.NextFrame(() =>
     {
-        var target = Engine.Find(objectName);
+        var target = GameObject.Find(objectName);
         if (target == null) Debug.LogError("No GameObject " + objectName + " for " + method);
         else target.SendMessage(method, message);
     });

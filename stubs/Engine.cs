@@ -78,8 +78,6 @@ namespace UnityEngine
         static IEnumerable<MonoBehaviour> Live() =>
             objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>().Where(b => !b.destroyed));
 
-        internal static GameObject Find(string name) => objects.FirstOrDefault(g => g.name == name && !g.destroyed);
-
         internal static void NextFrame(Action act) => nextFrame.Add(act);
 
         internal static void After(float seconds, Object owner, Action act) =>
