@@ -157,6 +157,16 @@ public class MenuTests : GameTest
             scene.characterInfoBar.ItemContainer.GetComponentsInChildren<UICharacterInfo>());
     }
 
+    // 1000 coins are short of 18000; 19000 more are enough.
+    static void BuyShortThenEnough(UIButton buy, string success)
+    {
+        Tap(buy);
+        Assert.Equal("金币不够", Box.ContentLabel.text);
+        GameManager.SetTotalCoins(19000);
+        Tap(buy);
+        Assert.Equal(success, Box.ContentLabel.text);
+    }
+
     [Fact]
     public void CharactersTurnPagesBuyAndSelect()
     {
@@ -173,11 +183,7 @@ public class MenuTests : GameTest
         Engine.Run(2f);
         Assert.Equal(-1280f, scene.characterInfoBar.ItemContainer.transform.localPosition.x, 1);
 
-        Tap(pages[1].UnLockBtn);
-        Assert.Equal("金币不够", Box.ContentLabel.text);
-        GameManager.SetTotalCoins(19000);
-        Tap(pages[1].UnLockBtn);
-        Assert.Equal("成功开启[99ff00]蓝女[-]", Box.ContentLabel.text);
+        BuyShortThenEnough(pages[1].UnLockBtn, "成功开启[99ff00]蓝女[-]");
         Assert.Equal(("0002000", "1,1,0,0,0"), (scene.GoldLabel.text, PlayerPrefsPlus.GetString("CHARACTER_BUY_ARRAY")));
         Assert.False(pages[1].LockSprite.gameObject.activeSelf || buttons[1].LockSprite.gameObject.activeSelf);
 
@@ -293,11 +299,7 @@ public class MenuTests : GameTest
         Assert.True(items[0].HadSelectSprite.gameObject.activeSelf && !items[0].SelectBtn.gameObject.activeSelf);
         Assert.True(items[1].LockSprite.gameObject.activeSelf && items[1].BuyButton.gameObject.activeSelf);
 
-        Tap(items[1].BuyButton);
-        Assert.Equal("金币不够", Box.ContentLabel.text);
-        GameManager.SetTotalCoins(19000);
-        Tap(items[1].BuyButton);
-        Assert.Equal("成功开启!", Box.ContentLabel.text);
+        BuyShortThenEnough(items[1].BuyButton, "成功开启!");
         Assert.Equal(("0002000", "1,1"), (scene.GoldLabel.text, PlayerPrefsPlus.GetString("STAGE_BUY_ARRAY")));
 
         Tap(items[1].SelectBtn);
