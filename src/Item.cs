@@ -16,7 +16,7 @@ public class Item : MonoBehaviour
 
 	public ItemRotate itemRotate;
 
-	public float speedMove = 5f;
+	private float speedMove = 5f;
 
 	private bool isMoving;
 

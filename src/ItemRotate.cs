@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class ItemRotate : MonoBehaviour
 {
-	public float speedRotate = 180f;
+	private float speedRotate = 180f;
 
 	private bool isPlaying;
 
