@@ -79,7 +79,8 @@ namespace UnityEngine
         internal Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
         public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
 
-        public T[] GetComponentsInChildren<T>() where T : Component =>
+        // Itself and below, active objects only.
+        public T[] GetComponentsInChildren<T>() where T : Component => !activeInHierarchy ? new T[0] :
             components.OfType<T>().Concat(transform.children.SelectMany(t => t.gameObject.GetComponentsInChildren<T>())).ToArray();
 
         // Every behaviour with a method of that name gets it, whatever its access, through the

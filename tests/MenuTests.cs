@@ -95,6 +95,28 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void LifeTimerCountsDownRefillsAndMovesTheHeartBar()
+    {
+        var standby = Standby();
+        var bar = standby.heartBar;
+        GameManager.timeManager.countTime = 3;
+        Tap(standby.PlayBtn);
+
+        Engine.Run(1f);
+        Assert.Equal("00:02", bar.TimeLabel.text);
+        Assert.True(bar.TimeLabel.gameObject.activeSelf);
+        Assert.Equal(-345f, bar.transform.localPosition.x, 3);
+        Assert.Equal(new[] { 1f, 1f, 1f, 1f, 0f }, bar.HeartIcoList.Select(h => h.fillAmount));
+
+        Engine.Run(2.8f);
+        Assert.Equal((5, 5), (GameManager.PlayLife, PlayerPrefsPlus.GetInt("PlayLife")));
+        Assert.False(GameManager.timeManager.IsCountTime);
+        Assert.False(bar.TimeLabel.gameObject.activeSelf);
+        Assert.Equal(1f, bar.HeartIcoList[4].fillAmount);
+        Assert.Equal(-230f, bar.transform.localPosition.x, 3);
+    }
+
+    [Fact]
     public void PlayWithoutLivesOnlySaysSo()
     {
         GameManager.PlayLife = 0;

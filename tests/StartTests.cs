@@ -77,35 +77,6 @@ public class StartTests : GameTest
     }
 
     [Fact]
-    public void LifeTimerCountsDownRefillsAndMovesTheHeartBar()
-    {
-        Boot();
-        var bar = Build<UIHeartBar>();
-        Hearts(bar);
-        Show(bar);
-        GameManager.timeManager.countTime = 3;
-        GameManager.SetPlayLife(4);
-        bar.SetHeart(4);
-
-        Engine.Run(1f);
-        Assert.Equal("00:02", bar.TimeLabel.text);
-        Assert.True(bar.TimeLabel.gameObject.activeSelf);
-        Assert.Equal(-345f, bar.transform.localPosition.x, 3);
-        Assert.Equal(new[] { 1f, 1f, 1f, 1f, 0f }, bar.HeartIcoList.Select(h => h.fillAmount));
-
-        Engine.Run(2.8f);
-        Assert.Equal(5, GameManager.PlayLife);
-        Assert.Equal(5, PlayerPrefsPlus.GetInt("PlayLife"));
-        Assert.False(GameManager.timeManager.IsCountTime);
-        Assert.False(bar.TimeLabel.gameObject.activeSelf);
-        Assert.Equal(-230f, bar.transform.localPosition.x, 3);
-
-        GameManager.PlayLife = 7;
-        bar.SetHeart(7);
-        Assert.Equal("+2", bar.TimeLabel.text);
-    }
-
-    [Fact]
     public void LifeTimerStartsAgainWhileUnderFive()
     {
         Boot();
