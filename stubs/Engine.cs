@@ -22,6 +22,7 @@ namespace UnityEngine
         static readonly List<Timer> timers = new List<Timer>();
         static readonly List<Action> nextFrame = new List<Action>();
         static readonly Dictionary<(Type, string, Type), MethodInfo> methods = new Dictionary<(Type, string, Type), MethodInfo>();
+        static readonly JsonSerializerOptions withFields = new JsonSerializerOptions { IncludeFields = true };
         static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
         internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         static double clock;
@@ -238,14 +239,13 @@ namespace UnityEngine
             var named = new Dictionary<string, GameObject>();
             var fills = new List<(Component, JsonElement)>();
             var root = Build(JsonDocument.Parse(json).RootElement, null, named, fills);
-            var options = new JsonSerializerOptions { IncludeFields = true };
             foreach (var (c, fields) in fills)
                 foreach (var p in fields.EnumerateObject())
                 {
                     var f = c.GetType().GetField(p.Name);
                     object v = f.FieldType == typeof(GameObject) ? named[p.Value.GetString()]
                         : typeof(Component).IsAssignableFrom(f.FieldType) ? named[p.Value.GetString()].GetComponent(f.FieldType)
-                        : JsonSerializer.Deserialize(p.Value.GetRawText(), f.FieldType, options);
+                        : JsonSerializer.Deserialize(p.Value.GetRawText(), f.FieldType, withFields);
                     f.SetValue(c, v);
                 }
             return root;
@@ -257,7 +257,7 @@ namespace UnityEngine
             named[go.name] = go;
             go.transform.parent = parent;
             if (e.TryGetProperty("position", out var pos))
-                go.transform.localPosition = JsonSerializer.Deserialize<Vector3>(pos.GetRawText(), new JsonSerializerOptions { IncludeFields = true });
+                go.transform.localPosition = JsonSerializer.Deserialize<Vector3>(pos.GetRawText(), withFields);
             if (e.TryGetProperty("components", out var components))
                 foreach (var c in components.EnumerateObject())
                 {

@@ -101,11 +101,6 @@ public abstract class GameTest : IDisposable
         if (widget.gameObject.activeInHierarchy) widget.gameObject.SendMessage("OnClick");
     }
 
-    protected static void Hearts(UIHeartBar bar)
-    {
-        for (int i = 0; i < 5; i++) bar.HeartIcoList.Add(Child(bar.transform, "Heart" + i).AddComponent<UISprite>());
-    }
-
     protected static UIMsgBox Box => UIMsgBox.current ? UIMsgBox.current.GetComponent<UIMsgBox>() : null;
 
     protected static Recorder Listen(string type)

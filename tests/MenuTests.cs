@@ -45,7 +45,7 @@ public class MenuTests : GameTest
     static StandbySceneGUIReciver Standby()
     {
         var standby = Build<StandbySceneGUIReciver>();
-        Hearts(standby.heartBar);
+        for (int i = 0; i < 5; i++) standby.heartBar.HeartIcoList.Add(Child(standby.heartBar.transform, "Heart" + i).AddComponent<UISprite>());
         foreach (var bar in new[] { standby.SpeedUIValueBar, standby.JumpLoopUIValueBar, standby.JumpValueUIValueBar }) bar.MaxValue = 10f;
         for (int i = 0; i < 7; i++) standby.uiDayPride.Btns.Add(Child(standby.uiDayPride.transform, "Day" + i));
         Show(standby);
