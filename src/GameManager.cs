@@ -96,7 +96,7 @@ public class GameManager : BaseMonoBehaviour
 	
 	public void onPlayLifeCountTimeCompleteEvent(Events evt)
 	{
-		if(PlayLife<=5)
+		if(PlayLife<5)
 		{
 			PlayLife++;
 		}

@@ -128,6 +128,7 @@ public class GameSceneGUIReciver : MonoBehaviour
 
 	public void onMenuHandler()
 	{
+		GameAttribute.gameAttribute.Pause(false);
 		// Listeners receive EXIT_PLAY_GAME_EVENT before the standby scene load is requested.
 		Events evt = new Events(Events.EXIT_PLAY_GAME_EVENT);
 		EventManager.instance.dispatchEvent(evt);

@@ -13,6 +13,7 @@ public class UIGameProWin : MonoBehaviour {
 	}
     void onCancelHandler()
     {
+        GameAttribute.gameAttribute.Pause(false);
         SceneManager.Instance.LoadSceneWithName(SceneManager.Instance.STANDBY_SCENE_NAME);
     }
     void onOkHandler()

@@ -143,7 +143,7 @@ public class BillingAndRunTests : GameTest
         Tap(hud.PauseBtn);
         Tap(hud.MenuBtn);
         Assert.Single(recorder.events);
-        Assert.Equal("StandByScene", LastLevel);
+        Assert.Equal(("StandByScene", 1f), (LastLevel, Time.timeScale));
         Assert.False(hud.pauseWindow.activeSelf);
 
         Tap(hud.ExitBtn);
@@ -195,7 +195,7 @@ public class BillingAndRunTests : GameTest
         Assert.False(GameManager.IsProVersion);
 
         Tap(pro.CancelBtn);
-        Assert.Equal("StandByScene", LastLevel);
+        Assert.Equal(("StandByScene", 1f), (LastLevel, Time.timeScale));
     }
 
     [Fact]

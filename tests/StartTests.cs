@@ -77,7 +77,7 @@ public class StartTests : GameTest
     }
 
     [Fact]
-    public void LifeTimerStartsAgainWhileUnderFive()
+    public void LifeTimerStartsAgainWhileUnderFiveAndAddsNoneAtFive()
     {
         Boot();
         GameManager.timeManager.countTime = 1;
@@ -89,6 +89,12 @@ public class StartTests : GameTest
         Assert.True(GameManager.timeManager.IsCountTime);
         Engine.Run(2f);
         Assert.Equal(598, GameManager.GetCurrentCountTime());
+
+        // Lives filled to five (a daily reward) while the countdown runs: its end adds none.
+        GameManager.timeManager.countTime = 1;
+        GameManager.SetPlayLife(5);
+        Engine.Run(1.1f);
+        Assert.Equal(5, GameManager.PlayLife);
     }
 
     [Fact]
