@@ -84,9 +84,10 @@ namespace UnityEngine
             components.OfType<T>().Concat(transform.children.SelectMany(t => t.gameObject.GetComponentsInChildren<T>())).ToArray();
 
         // Every behaviour with a method of that name gets it, whatever its access, through the
-        // overload that fits the argument.
+        // overload that fits the argument; an inactive object gets no message, as in the engine.
         public void SendMessage(string methodName, object value = null)
         {
+            if (!activeInHierarchy) return;
             bool received = false;
             foreach (var b in components.OfType<MonoBehaviour>().ToArray())
                 received |= Engine.Call(b, methodName, value);

@@ -98,7 +98,8 @@ public abstract class GameTest : IDisposable
     // The player taps a widget that is on screen.
     protected static void Tap(Component widget)
     {
-        if (widget.gameObject.activeInHierarchy) widget.gameObject.SendMessage("OnClick");
+        Assert.True(widget.gameObject.activeInHierarchy, widget.name + " is not on screen");
+        widget.gameObject.SendMessage("OnClick");
     }
 
     protected static UIMsgBox Box => UIMsgBox.current ? UIMsgBox.current.GetComponent<UIMsgBox>() : null;
