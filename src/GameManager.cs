@@ -334,6 +334,10 @@ public class GameManager : BaseMonoBehaviour
 	public static MissionData AddCollectMissionAt(int index)
 	{
 		MissionData md = missionManager.GetNextCollectMission();
+		if(md==null)
+		{
+			return null;
+		}
 		Debug.Log("增加新的任务:"+md.name);
 		missionManager.CurrentMissionList.Insert(index,md);
 		

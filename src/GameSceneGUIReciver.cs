@@ -27,7 +27,7 @@ public class GameSceneGUIReciver : MonoBehaviour
 
 	private string missionName = string.Empty;
 
-	private void OnDestory()
+	private void OnDestroy()
 	{
 		EventManager.instance.removeAllEventListeners(base.gameObject);
 	}

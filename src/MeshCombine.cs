@@ -66,11 +66,16 @@ public class MeshCombine
             childMeshFilters[i].renderer.enabled = false;
         }
 
+        // Only the filled entries are merged.
+        System.Array.Resize(ref combiners, combinerIndex);
         parentMeshFilter.mesh.CombineMeshes(combiners);
 
-        // If no filter had a mesh and an enabled renderer, the index stays -1 and this throws.
+        // If no filter had a mesh and an enabled renderer, the parent keeps its material.
         // renderer.material returns an instanced copy.
-        parentMeshRenderer.material
-            = childMeshFilters[copyMaterialSource].renderer.material;
+        if (copyMaterialSource != -1)
+        {
+            parentMeshRenderer.material
+                = childMeshFilters[copyMaterialSource].renderer.material;
+        }
     }
 }

@@ -27,6 +27,11 @@ public class MissionManager
     }
     public MissionData GetNextCollectMission()
     {
+        // Past the end of the collect list there is no next mission.
+        if (CollectMissionIndex + 1 >= CollectMissionList.Count)
+        {
+            return null;
+        }
         CollectMissionIndex++;
         return CollectMissionList[CollectMissionIndex];
     }

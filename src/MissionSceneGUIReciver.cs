@@ -9,7 +9,7 @@ public class MissionSceneGUIReciver : BasicSceneGUIReciver
 
 	public UIMissionBar missionBar;
 
-	private void OnDestory()
+	private void OnDestroy()
 	{
 		EventManager.instance.removeAllEventListeners(base.gameObject);
 	}

@@ -10,10 +10,15 @@ namespace UnityEngine
     {
         public Vector3[] vertices = new Vector3[0];
 
-        // The vertices of every instance's mesh, moved by its matrix; null meshes are skipped.
-        public void CombineMeshes(CombineInstance[] combine) =>
+        // The vertices of every instance's mesh, moved by its matrix; a null mesh is logged as an
+        // error and skipped, as the engine does.
+        public void CombineMeshes(CombineInstance[] combine)
+        {
+            for (int i = 0; i < combine.Length; i++)
+                if (combine[i].mesh == null) Debug.LogError("Combine mesh instance " + i + " is null");
             vertices = combine.Where(c => c.mesh != null)
                 .SelectMany(c => c.mesh.vertices.Select(v => c.transform.MultiplyPoint(v))).ToArray();
+        }
     }
 
     public struct CombineInstance

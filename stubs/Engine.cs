@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (namespace UnityEngine): its player loop (Awake, Start, Update,
-// coroutines, Invoke, delayed Destroy), Time, Input, Application, Screen, Debug and Resources.
+// coroutines, Invoke, delayed Destroy, OnDestroy), Time, Input, Application, Screen, Debug and
+// Resources.
 // Engine is the host side that the example and the tests drive: frames, keys, what was logged.
 using System;
 using System.Collections;
@@ -168,12 +169,19 @@ namespace UnityEngine
         {
             if (obj is null || obj.destroyed) return;
             obj.destroyed = true;
-            if (obj is Component c) { c.gameObject.components.Remove(c); return; }
+            if (obj is Component c) { Destroyed(c); c.gameObject.components.Remove(c); return; }
             var go = (GameObject)obj;
             foreach (var child in go.transform.children.ToArray()) DestroyNow(child.gameObject);
-            foreach (var comp in go.components) comp.destroyed = true;
+            foreach (var comp in go.components.ToArray()) Destroyed(comp);
             go.transform.parent = null;
             objects.Remove(go);
+        }
+
+        // A woken behaviour hears OnDestroy as it goes.
+        static void Destroyed(Component c)
+        {
+            c.destroyed = true;
+            if (c is MonoBehaviour b && b.awoken) Call(b, "OnDestroy", null);
         }
 
         // Instantiate: copies the tree; fields that point inside it point at the copies.

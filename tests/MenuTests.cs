@@ -292,6 +292,13 @@ public class MenuTests : GameTest
         Assert.Equal(0f, added.transform.localPosition.x, 1);
         Engine.Run(0.5f);
         Assert.True(items[0] == null);
+
+        // Leaving the scene destroys the receiver, which lets go of its events.
+        var receiver = scene.gameObject;
+        UnityEngine.Object.Destroy(receiver);
+        var held = (System.Collections.Generic.List<(string, GameObject, string)>)typeof(EventManager)
+            .GetField("listeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(EventManager.instance);
+        Assert.DoesNotContain(held, l => ReferenceEquals(l.Item2, receiver));
     }
 
     [Fact]

@@ -118,6 +118,7 @@ public class WorldTests : GameTest
         new MeshCombine().combineMeshes(parent);
 
         var vertices = parent.GetComponent<MeshFilter>().sharedMesh.vertices;
+        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Error:"));
         Assert.Equal(2, vertices.Length);
         Assert.Equal(new Vector3(11f, 0f, 5f), vertices[0]);
         Assert.Equal((10f, 2f, -2f), (vertices[1].x, vertices[1].y, (float)System.Math.Round(vertices[1].z, 4)));
