@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -296,8 +298,8 @@ public class MenuTests : GameTest
         // Leaving the scene destroys the receiver, which lets go of its events.
         var receiver = scene.gameObject;
         UnityEngine.Object.Destroy(receiver);
-        var held = (System.Collections.Generic.List<(string, GameObject, string)>)typeof(EventManager)
-            .GetField("listeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(EventManager.instance);
+        var held = (List<(string, GameObject, string)>)typeof(EventManager)
+            .GetField("listeners", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(EventManager.instance);
         Assert.DoesNotContain(held, l => ReferenceEquals(l.Item2, receiver));
     }
 
