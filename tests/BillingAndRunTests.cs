@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J15 to J19: the shop and the billing SDK's replies, the run's HUD, result and pro windows.
+// The shop and the billing SDK's replies, the run's HUD, result and pro windows.
 public class BillingAndRunTests : GameTest
 {
     public BillingAndRunTests() => Boot();

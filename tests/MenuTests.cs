@@ -5,7 +5,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// J7 to J14 and J20: the menus as the player uses them, and the message box.
+// The menus as the player uses them, and the message box.
 public class MenuTests : GameTest
 {
     public MenuTests() => Boot();

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J1 to J6: the boot, saved progress, the life timer, the exit, the SDK and the splash screens.
+// The boot, saved progress, the life timer, the exit, the SDK and the splash screens.
 public class StartTests : GameTest
 {
     [Fact]

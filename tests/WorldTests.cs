@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J21 to J28: the scripts on the game world's objects, started as the engine starts them.
+// The scripts on the game world's objects, started as the engine starts them.
 public class WorldTests : GameTest
 {
     static Collider Track(string tag, Item.TypeItem type, bool coin)
