@@ -21,15 +21,15 @@ public class CharacterSceneGUIReciver : BasicSceneGUIReciver
 		GoldLabel.text = GameManager.StringFormatScoreString(GameManager.TotalCoins.ToString(), 7);
 		// The bars report clicks to this object, which exposes CharacterSelect, ChangeCharacter
 		// and BuyCharacter.
-		characterBar.EventTarget = base.gameObject;
+		characterBar.EventTarget = gameObject;
 		characterBar.AddItems(GameManager.characterManager.data);
-		characterInfoBar.EventTarget = base.gameObject;
+		characterInfoBar.EventTarget = gameObject;
 		characterInfoBar.AddItems(GameManager.characterManager.data);
 		// Opens the info bar on the character already in use.
 		characterInfoBar.SetPage(GameManager.CurrentCharacter);
 		EventDelegate.Add(BackBtn.onClick, onBackClickHandler);
 		// Purchase results come back by event rather than from BuyCharacter's return.
-		EventManager.instance.addEventListener(Events.ON_BUY_STATUE_EVENT, base.gameObject, "onBuyCharacterComplete");
+		EventManager.instance.addEventListener(Events.ON_BUY_STATUE_EVENT, gameObject, "onBuyCharacterComplete");
 	}
 
 	/// <summary>
@@ -51,7 +51,7 @@ public class CharacterSceneGUIReciver : BasicSceneGUIReciver
 
 	public void BuyCharacter(int index)
 	{
-		GameManager.BuyCharacter(index, base.gameObject);
+		GameManager.BuyCharacter(index, gameObject);
 	}
 
 	/// <summary>
@@ -60,17 +60,17 @@ public class CharacterSceneGUIReciver : BasicSceneGUIReciver
 	/// </summary>
 	public void onBuyCharacterComplete(Hashtable data)
 	{
-		BillingType billingType = (BillingType)(int)data["statue"];
-		BillingFailReason billingFailReason = (BillingFailReason)(int)data["reason"];
+		BillingType billingType = (BillingType)data["statue"];
+		BillingFailReason billingFailReason = (BillingFailReason)data["reason"];
 		CharacterData characterData = (CharacterData)data["characterData"];
 		saveIndex = (int)data["index"];
 		// Failure reasons other than NoEnoughtMoney show no message.
 		if (billingType == BillingType.Success)
 		{
 			AudioController.Play("BuySuccessSE");
-			UIMsgBox uIMsgBox = GameManager.AddMsgBox();
-			uIMsgBox.SetButtonType(MsgBoxType.Single);
-			uIMsgBox.SetContent("成功开启[99ff00]" + characterData.name + "[-]");
+			UIMsgBox box = GameManager.AddMsgBox();
+			box.SetButtonType(MsgBoxType.Single);
+			box.SetContent("成功开启[99ff00]" + characterData.name + "[-]");
 			GoldLabel.text = GameManager.StringFormatScoreString(GameManager.TotalCoins.ToString(), 7);
 			characterInfoBar.SetItemBuy((int)data["index"]);
 			characterBar.SetItemBuy((int)data["index"]);
@@ -78,9 +78,9 @@ public class CharacterSceneGUIReciver : BasicSceneGUIReciver
 		else if (billingFailReason == BillingFailReason.NoEnoughtMoney)
 		{
 			saveCharacterData = characterData;
-			UIMsgBox uIMsgBox2 = GameManager.AddMsgBox();
-			uIMsgBox2.SetButtonType(MsgBoxType.Single);
-			uIMsgBox2.SetContent("金币不够");
+			UIMsgBox box = GameManager.AddMsgBox();
+			box.SetButtonType(MsgBoxType.Single);
+			box.SetContent("金币不够");
 		}
 	}
 
@@ -96,12 +96,12 @@ public class CharacterSceneGUIReciver : BasicSceneGUIReciver
 
 	private void onBuyCharacterComplete(Events evt)
 	{
-		string text = (string)evt.arguments["statue"];
-		if (text == "SUCCESS")
+		string statue = (string)evt.arguments["statue"];
+		if (statue == "SUCCESS")
 		{
-			UIMsgBox uIMsgBox = GameManager.AddMsgBox();
-			uIMsgBox.SetButtonType(MsgBoxType.Single);
-			uIMsgBox.SetContent("成功开启[99ff00]" + saveCharacterData.name + "[-]");
+			UIMsgBox box = GameManager.AddMsgBox();
+			box.SetButtonType(MsgBoxType.Single);
+			box.SetContent("成功开启[99ff00]" + saveCharacterData.name + "[-]");
 			characterInfoBar.SetItemBuy(saveIndex);
 			characterBar.SetItemBuy(saveIndex);
 			saveCharacterData.isBuy = true;
@@ -109,9 +109,9 @@ public class CharacterSceneGUIReciver : BasicSceneGUIReciver
 		}
 		else
 		{
-			UIMsgBox uIMsgBox2 = GameManager.AddMsgBox();
-			uIMsgBox2.SetButtonType(MsgBoxType.Single);
-			uIMsgBox2.SetContent("开启失败");
+			UIMsgBox box = GameManager.AddMsgBox();
+			box.SetButtonType(MsgBoxType.Single);
+			box.SetContent("开启失败");
 		}
 	}
 }

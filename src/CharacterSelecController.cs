@@ -12,7 +12,7 @@ public class CharacterSelecController : MonoBehaviour
 
 	private void Start()
 	{
-		ani = base.GetComponent<Animation>();
+		ani = GetComponent<Animation>();
 	}
 
 	private void Update()

@@ -29,7 +29,7 @@ public class GameSceneGUIReciver : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		EventManager.instance.removeAllEventListeners(base.gameObject);
+		EventManager.instance.removeAllEventListeners(gameObject);
 	}
 
 	public void HideAndShowLoadingWindow(bool show)
@@ -60,7 +60,7 @@ public class GameSceneGUIReciver : MonoBehaviour
 		EventDelegate.Add(ResumeBtn.onClick, onResumeHandler);
 		EventDelegate.Add(MenuBtn.onClick, onMenuHandler);
 		EventDelegate.Add(ExitBtn.onClick, onExitHandler);
-		EventManager.instance.addEventListener(Events.GET_COIN_EVENT, base.gameObject, "onGetCoinHandler");
+		EventManager.instance.addEventListener(Events.GET_COIN_EVENT, gameObject, "onGetCoinHandler");
 	}
 
 	public void Init()
@@ -94,15 +94,15 @@ public class GameSceneGUIReciver : MonoBehaviour
 	public void SetGold(float value)
 	{
 		GoldLabel.text = GameManager.StringFormatScoreString(value.ToString(), 7);
-		UIGameResultWindow component = ResultWindow.GetComponent<UIGameResultWindow>();
-		component.SetStageGetCoin(value);
+		UIGameResultWindow resultWindow = ResultWindow.GetComponent<UIGameResultWindow>();
+		resultWindow.SetStageGetCoin(value);
 	}
 
 	public void SetDistance(int value)
 	{
 		StepLabel.text = GameManager.StringFormatScoreString(value.ToString(), 7);
-		UIGameResultWindow component = ResultWindow.GetComponent<UIGameResultWindow>();
-		component.SetStageRun(value);
+		UIGameResultWindow resultWindow = ResultWindow.GetComponent<UIGameResultWindow>();
+		resultWindow.SetStageRun(value);
 	}
 
 	public void onPauseHandler()
@@ -149,8 +149,8 @@ public class GameSceneGUIReciver : MonoBehaviour
 
 	public void SetResult(MissionData md)
 	{
-		UIGameResultWindow component = ResultWindow.GetComponent<UIGameResultWindow>();
-		component.SetMissionInfo(md);
+		UIGameResultWindow resultWindow = ResultWindow.GetComponent<UIGameResultWindow>();
+		resultWindow.SetMissionInfo(md);
 	}
 
 	/// <summary>

@@ -11,16 +11,16 @@ public class MissionSceneGUIReciver : BasicSceneGUIReciver
 
 	private void OnDestroy()
 	{
-		EventManager.instance.removeAllEventListeners(base.gameObject);
+		EventManager.instance.removeAllEventListeners(gameObject);
 	}
 
 	private void Start()
 	{
 		GoldLabel.text = GameManager.StringFormatScoreString(GameManager.TotalCoins.ToString(), 7);
 		EventDelegate.Add(BackBtn.onClick, onBackClickHandler);
-		missionBar.EventTarget = base.gameObject;
+		missionBar.EventTarget = gameObject;
 		missionBar.AddItems(GameManager.missionManager.CurrentMissionList);
-		EventManager.instance.addEventListener(Events.GET_PRIDE_COMPLETE_EVENT, base.gameObject, "onGetPrideCompleteHandler");
+		EventManager.instance.addEventListener(Events.GET_PRIDE_COMPLETE_EVENT, gameObject, "onGetPrideCompleteHandler");
 	}
 
 	public void onGetPrideHandler(int index)
@@ -38,15 +38,15 @@ public class MissionSceneGUIReciver : BasicSceneGUIReciver
 	{
 		AudioController.Play("BuySuccessSE");
 		GoldLabel.text = GameManager.StringFormatScoreString(GameManager.TotalCoins.ToString(), 7);
-		int num = (int)evt.arguments["Index"];
+		int index = (int)evt.arguments["Index"];
 		// The replacement comes from four entries further along the collect list; MissionID 3
 		// gives entry 7.
-		int num2 = (int)evt.arguments["MissionID"] + 4;
+		int nextMissionID = (int)evt.arguments["MissionID"] + 4;
 		// Past the end of the collect list the item stays as it is.
-		if (num2 < GameManager.missionManager.CollectMissionList.Count)
+		if (nextMissionID < GameManager.missionManager.CollectMissionList.Count)
 		{
-			missionBar.RemoveItemAt(num, true);
-			missionBar.AddItemAt(num, GameManager.AddCollectMissionAt(num, num2), false);
+			missionBar.RemoveItemAt(index, true);
+			missionBar.AddItemAt(index, GameManager.AddCollectMissionAt(index, nextMissionID), false);
 		}
 	}
 }

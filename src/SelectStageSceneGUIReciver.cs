@@ -14,7 +14,7 @@ public class SelectStageSceneGUIReciver : BasicSceneGUIReciver
 	{
 		GoldLabel.text = GameManager.StringFormatScoreString(GameManager.TotalCoins.ToString(), 7);
 		EventDelegate.Add(BackBtn.onClick, onBackClickHandler);
-		StageBar.EventTarget = base.gameObject;
+		StageBar.EventTarget = gameObject;
 		// Tells the bar which stage is current before its items are built.
 		StageBar.SelectStageIndex = GameManager.StageIndex;
 		StageBar.AddItems(GameManager.stageManager.data);
@@ -29,7 +29,7 @@ public class SelectStageSceneGUIReciver : BasicSceneGUIReciver
 
 	public void onBuyStageHandler(int index)
 	{
-		GameManager.BuyStage(index, base.gameObject);
+		GameManager.BuyStage(index, gameObject);
 	}
 
 	/// <summary>
@@ -37,19 +37,19 @@ public class SelectStageSceneGUIReciver : BasicSceneGUIReciver
 	/// </summary>
 	public void onBuyStageComplete(Hashtable data)
 	{
-		BillingFailReason billingFailReason = (BillingFailReason)(int)data["reason"];
+		BillingFailReason billingFailReason = (BillingFailReason)data["reason"];
 		if (billingFailReason == BillingFailReason.NoEnoughtMoney)
 		{
-			UIMsgBox uIMsgBox = GameManager.AddMsgBox();
-			uIMsgBox.SetButtonType(MsgBoxType.Single);
-			uIMsgBox.SetContent("金币不够");
+			UIMsgBox box = GameManager.AddMsgBox();
+			box.SetButtonType(MsgBoxType.Single);
+			box.SetContent("金币不够");
 		}
 		else
 		{
 			AudioController.Play("BuySuccessSE");
-			UIMsgBox uIMsgBox2 = GameManager.AddMsgBox();
-			uIMsgBox2.SetButtonType(MsgBoxType.Single);
-			uIMsgBox2.SetContent("成功开启!");
+			UIMsgBox box = GameManager.AddMsgBox();
+			box.SetButtonType(MsgBoxType.Single);
+			box.SetContent("成功开启!");
 			GoldLabel.text = GameManager.StringFormatScoreString(GameManager.TotalCoins.ToString(), 7);
 			StageBar.SetStageBuy((int)data["index"]);
 		}

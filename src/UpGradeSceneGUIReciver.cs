@@ -14,7 +14,7 @@ public class UpGradeSceneGUIReciver : BasicSceneGUIReciver {
 		GoldLabel.text = GameManager.StringFormatScoreString(GameManager.TotalCoins.ToString(),7);
 		EventDelegate.Add(BackBtn.onClick, onBackClickHandler);
 		
-        skillItemBar.EventTarget = base.gameObject ;
+        skillItemBar.EventTarget = gameObject ;
         skillItemBar.AddItems(GameManager.skillManager.data);
 
 	}
