@@ -14,16 +14,16 @@ public class CalOnGUI : MonoBehaviour {
     /// </summary>
     public Rect SetGUI(float _x, float _y, float _size )
 	{
-		Vector2 test = SetFactor();
-        return new Rect(_x * test.x - _size * test.x / 2, _y * test.x -  _size * test.x / 2, _size * test.x ,_size * test.x );//以中心为锚点
+		Vector2 factor = SetFactor();
+        return new Rect(_x * factor.x - _size * factor.x / 2, _y * factor.x -  _size * factor.x / 2, _size * factor.x ,_size * factor.x );//以中心为锚点
 	}
     /// <summary>
     /// Same as above but scaled by the height factor.
     /// </summary>
     public Rect SetGUI(float _x, float _y, float _size, bool useY)
     {
-        Vector2 test = SetFactor();
-        return new Rect(_x * test.y - _size * test.y / 2, _y * test.y - _size * test.y / 2, _size * test.y, _size * test.y);//以中心为锚点
+        Vector2 factor = SetFactor();
+        return new Rect(_x * factor.y - _size * factor.y / 2, _y * factor.y - _size * factor.y / 2, _size * factor.y, _size * factor.y);//以中心为锚点
     }
 
     /// <summary>
@@ -32,8 +32,8 @@ public class CalOnGUI : MonoBehaviour {
     /// </summary>
     public Rect SetGUI(float _x, float _y, float _sizeX, float _sizeY, bool nonCenter)
     {
-        Vector2 test = SetFactor();
-        return new Rect(_x * test.x , _y * test.y  - _sizeY * test.x / 2, _sizeX * test.x , _sizeY * test.x);
+        Vector2 factor = SetFactor();
+        return new Rect(_x * factor.x , _y * factor.y  - _sizeY * factor.x / 2, _sizeX * factor.x , _sizeY * factor.x);
     }
 
     /// <summary>
@@ -41,27 +41,27 @@ public class CalOnGUI : MonoBehaviour {
     /// </summary>
     public Rect SetGUI(float _x , float _y  , float _sizeX , float _sizeY)
 	{
-		Vector2 test = SetFactor();
-        return new Rect(_x * test.x - _sizeX * test.x / 2, _y * test.y - _sizeY * test.x / 2, _sizeX * test.x , _sizeY * test.x );
+		Vector2 factor = SetFactor();
+        return new Rect(_x * factor.x - _sizeX * factor.x / 2, _y * factor.y - _sizeY * factor.x / 2, _sizeX * factor.x , _sizeY * factor.x );
 	}
 
     public Rect SetGUI_Left(float _x, float _y, float _sizeX, float _sizeY)
     {
-        Vector2 test = SetFactor();
-        return new Rect(_x * test.x, _y * test.y - _sizeY * test.x / 2, _sizeX * test.x, _sizeY * test.x);
+        Vector2 factor = SetFactor();
+        return new Rect(_x * factor.x, _y * factor.y - _sizeY * factor.x / 2, _sizeX * factor.x, _sizeY * factor.x);
     }
 
 	/// <summary>
 	/// The offset uses each axis's factor, while the size uses the height factor.
 	/// </summary>
 	public Rect SetGUI(float _x,float _y,float _sizeX,float _sizeY,bool nonCenter,bool extra){
-		Vector2 test = SetFactor();
-        return new Rect(_x * test.x - _sizeX * test.x / 2, _y * test.y  - _sizeY * test.y / 2, _sizeX * test.y, _sizeY * test.y);
+		Vector2 factor = SetFactor();
+        return new Rect(_x * factor.x - _sizeX * factor.x / 2, _y * factor.y  - _sizeY * factor.y / 2, _sizeX * factor.y, _sizeY * factor.y);
 	}
 
 	public Rect SetGUI(float _x,float _y,float _sizeX,float _sizeY,bool nonCenter, bool extra, bool Center){
-		Vector2 test = SetFactor();
-        return new Rect(_x * test.x - _sizeX * test.x / 2, _y * test.x - _sizeY * test.x / 2, _sizeX * test.x, _sizeY * test.x);
+		Vector2 factor = SetFactor();
+        return new Rect(_x * factor.x - _sizeX * factor.x / 2, _y * factor.x - _sizeY * factor.x / 2, _sizeX * factor.x, _sizeY * factor.x);
 	}
 
     /// <summary>
@@ -69,22 +69,22 @@ public class CalOnGUI : MonoBehaviour {
     /// </summary>
     public Rect SetGUI(float _x, float _y, float _sizeX, float _sizeY, float _screenX, float _screenY)
     {
-        Vector2 test = SetFactor(_screenX, _screenY);
-        return new Rect(_x * test.x - _sizeX * test.x / 2, _y * test.y - _sizeY * test.y / 2, _sizeX * test.x, _sizeY * test.x);
+        Vector2 factor = SetFactor(_screenX, _screenY);
+        return new Rect(_x * factor.x - _sizeX * factor.x / 2, _y * factor.y - _sizeY * factor.y / 2, _sizeX * factor.x, _sizeY * factor.x);
     }
     /// <summary>
     /// Top-left anchored, with everything scaled by the height factor.
     /// </summary>
     public Rect SetGUI(float _x, float _y, float _sizeX, float _sizeY, float _screenX, float _screenY,bool nonCenter)
     {
-        Vector2 test = SetFactor(_screenX, _screenY);
-        return new Rect(_x * test.y, _y * test.y, _sizeX * test.y, _sizeY * test.y);
+        Vector2 factor = SetFactor(_screenX, _screenY);
+        return new Rect(_x * factor.y, _y * factor.y, _sizeX * factor.y, _sizeY * factor.y);
     }
 
     public Rect SetGUI(float _x, float _y ,float _sizeX, float _sizeY, float _screenX, float _screenY, bool nonCenter, bool center)
     {
-        Vector2 test = SetFactor(_screenX, _screenY);
-        return new Rect(_x * test.x, _y * test.x - _sizeY * test.x / 2, _sizeX * test.x, _sizeY * test.x);
+        Vector2 factor = SetFactor(_screenX, _screenY);
+        return new Rect(_x * factor.x, _y * factor.x - _sizeY * factor.x / 2, _sizeX * factor.x, _sizeY * factor.x);
     }
 
     /// <summary>

@@ -3,19 +3,19 @@ using UnityEngine;
 public class CalculateAngle : MonoBehaviour {
 
     /// <summary>
-    /// Angle in degrees of the line from form to to, measured from the x axis. Atan keeps the
-    /// result between -90 and 90. Equal x values give ±90, or NaN if y is equal too.
+    /// Angle in degrees of the line from point from to point to, measured from the x axis. Atan
+    /// keeps the result between -90 and 90. Equal x values give ±90, or NaN if y is equal too.
     /// </summary>
-    public static float GetAngle(Vector3 form,Vector3 to)
+    public static float GetAngle(Vector3 from,Vector3 to)
     {
         Vector3 last;
         last = Vector3.zero;
         last.x = to.x;
-        last.y = form.y;
+        last.y = from.y;
 
         float w = to.y - last.y;
 
-        float h = last.x - form.x;
+        float h = last.x - from.x;
 
         float tanA = w / h;
 
@@ -23,8 +23,8 @@ public class CalculateAngle : MonoBehaviour {
         
     }
    
-    public static float RadToDegree(float radius)
+    public static float RadToDegree(float radian)
     {
-        return radius * 180f / Mathf.PI;
+        return radian * 180f / Mathf.PI;
     }
 }

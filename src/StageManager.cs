@@ -23,13 +23,13 @@ public class StageManager  {
 		stageData.isBuy = true;
 		data.Add(stageData);
 
-        StageData stageData4 = new StageData();
-        stageData4.ID = "1";
-        stageData4.BasicIco = "stage_001_icon";
-        stageData4.name = "鬼屋";
-        stageData4.priceType = PriceType.Gold;
-        stageData4.goldPrice = 18000;
-        stageData4.isBuy = false;
-        data.Add(stageData4);
+        StageData stageData1 = new StageData();
+        stageData1.ID = "1";
+        stageData1.BasicIco = "stage_001_icon";
+        stageData1.name = "鬼屋";
+        stageData1.priceType = PriceType.Gold;
+        stageData1.goldPrice = 18000;
+        stageData1.isBuy = false;
+        data.Add(stageData1);
 	}
 }

@@ -68,7 +68,7 @@ public class UICharacterInfoBar : UIBarBasic
 
     public void SetItemBuy(int index)
     {
-        UICharacterInfo ci0 = CharacterInfoList[index];
-        ci0.SetLock(false);
+        UICharacterInfo ci = CharacterInfoList[index];
+        ci.SetLock(false);
     }
 }

@@ -40,17 +40,17 @@ public class UIMissionBar : UIBarBasic
     public void RemoveItemAt(int index,bool animation =false)
     {
        
-        GameObject gameObject= ItemList[index];
+        GameObject itemGo = ItemList[index];
         ItemList.RemoveAt(index);
 
         if (!animation)
         {
-            GameObject.Destroy(gameObject);
+            GameObject.Destroy(itemGo);
         }
         else
         {
-            GameObject.Destroy(gameObject,1.5f);
-            UIMissionItem item = gameObject.GetComponent<UIMissionItem>();
+            GameObject.Destroy(itemGo,1.5f);
+            UIMissionItem item = itemGo.GetComponent<UIMissionItem>();
             item.RemoveMotion();
         }
 
