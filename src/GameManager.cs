@@ -58,7 +58,7 @@ public class GameManager : BaseMonoBehaviour
 			//计算离线体力恢复时间
 			long currentDateTime = System.DateTime.Now.Ticks;
 			long prevDateTime = System.Convert.ToInt64(SystemTime);
-			int time = (int)((currentDateTime-prevDateTime)/10000000/(600));
+			int time = (int)((currentDateTime-prevDateTime)/TimeSpan.TicksPerSecond/PlayLifeRecoverTime);
 			PlayLife +=time;
 			if(PlayLife>= 5)
 			{

@@ -7,6 +7,6 @@ public class UISkillLevelBar : MonoBehaviour {
     public void SetLevel(int level)
     {
         // Six steps fill the bar; level 3 gives a fill of 0.5.
-        LevelBarSprite.fillAmount = (float)level/(float)levelNum;
+        LevelBarSprite.fillAmount = (float)level/levelNum;
     }
 }
